@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace daltavik.Utility
+{
+    /// <summary>
+    /// Skin layout and language texts, from the data files beside the program: Skin/skin.txt holds
+    /// "Form.Control[.State]=x,y,width,height[,picture]" and Language/&lt;language&gt;.txt holds
+    /// "Form.Control=text".
+    /// </summary>
+    public class Fun
+    {
+        private static readonly string DataFolder = Path.GetDirectoryName(typeof(Fun).Assembly.Location);
+
+        /// <summary>
+        /// Applies the form's skin layout to its controls, found by name at any depth.
+        /// </summary>
+        public void SetRangFrm(Form frm)
+        {
+            foreach (KeyValuePair<string, string> entry in ReadEntries("Skin", "skin"))
+            {
+                string[] key = entry.Key.Split('.');
+                if (key.Length == 2 && key[0] == frm.Name)
+                {
+                    foreach (Control control in frm.Controls.Find(key[1], true))
+                    {
+                        ApplySkin(control, entry.Value);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the texts of the form's controls, found by name at any depth, from the language
+        /// file of lang, or of the current language when lang is empty.
+        /// </summary>
+        public void ChangLang(Form frm, string lang)
+        {
+            if (string.IsNullOrEmpty(lang))
+            {
+                lang = new ElementObject().CurrLangStr;
+            }
+            foreach (KeyValuePair<string, string> entry in ReadEntries("Language", lang))
+            {
+                string[] key = entry.Key.Split('.');
+                if (key.Length == 2 && key[0] == frm.Name)
+                {
+                    foreach (Control control in frm.Controls.Find(key[1], true))
+                    {
+                        control.Text = entry.Value;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The name of the control that sent an event.
+        /// </summary>
+        public static void getControlInfo(string type, object sender, out string name)
+        {
+            name = ((Control)sender).Name;
+        }
+
+        /// <summary>
+        /// Sets a control's bounds from "x,y,width,height", and its picture where the entry names
+        /// one that exists in the Skin folder.
+        /// </summary>
+        internal static void ApplySkin(Control control, string value)
+        {
+            string[] parts = value.Split(',');
+            control.Bounds = new Rectangle(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), int.Parse(parts[3]));
+            if (parts.Length > 4 && File.Exists(Path.Combine(DataFolder, "Skin", parts[4].Trim())))
+            {
+                control.BackgroundImage = Image.FromFile(Path.Combine(DataFolder, "Skin", parts[4].Trim()));
+            }
+        }
+
+        /// <summary>
+        /// The "key=value" lines of a data file; blank lines and lines starting with # are skipped.
+        /// </summary>
+        internal static Dictionary<string, string> ReadEntries(string folder, string name)
+        {
+            Dictionary<string, string> entries = new Dictionary<string, string>();
+            foreach (string line in File.ReadAllLines(Path.Combine(DataFolder, folder, name + ".txt")))
+            {
+                int split = line.IndexOf('=');
+                if (split > 0 && !line.StartsWith("#"))
+                {
+                    entries[line.Substring(0, split).Trim()] = line.Substring(split + 1).Trim();
+                }
+            }
+            return entries;
+        }
+    }
+}
