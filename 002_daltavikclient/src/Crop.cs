@@ -1216,10 +1216,10 @@ namespace daltavik.client
                 if (this.CropImage.Width > PicShow.Width - 20 || this.CropImage.Height > PicShow.Height - 20)
                 {
                     // The picture is fitted into PicShow with a 10 px margin on each side (hence
-                    // the 20), keeping its proportions. Both ratios are whole-number quotients.
-                    // E.g. 800×200 in the 218×178 box: inner area 198×158, 800/200 = 4 beats
-                    // 198/158 = 1, so width 198, height 200·198/800 = 49.
-                    if (this.CropImage.Width / this.CropImage.Height > (PicShow.Width - 20) / (PicShow.Height - 20))
+                    // the 20), keeping its proportions. E.g. 800×200 in the 218×178 box: inner
+                    // area 198×158, 800/200 = 4 beats 198/158 = 1.25, so width 198, height
+                    // 200·198/800 = 49.
+                    if ((double)this.CropImage.Width / this.CropImage.Height > (double)(PicShow.Width - 20) / (PicShow.Height - 20))
                     {
                         imageWidth = PicShow.Width - 20;
                         imageHeight = this.CropImage.Height * (PicShow.Width - 20) / this.CropImage.Width;
