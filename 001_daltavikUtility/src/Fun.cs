@@ -15,6 +15,11 @@ namespace daltavik.Utility
         private static readonly string DataFolder = Path.GetDirectoryName(typeof(Fun).Assembly.Location);
 
         /// <summary>
+        /// The skin is laid out, as the forms' designer is, for a font of 6 x 12 pixels.
+        /// </summary>
+        private static readonly SizeF DesignFont = new SizeF(6f, 12f);
+
+        /// <summary>
         /// Applies the form's skin layout to its controls, found by name at any depth.
         /// </summary>
         public void SetRangFrm(Form frm)
@@ -64,13 +69,15 @@ namespace daltavik.Utility
         }
 
         /// <summary>
-        /// Sets a control's bounds from "x,y,width,height", and its picture where the entry names
-        /// one that exists in the Skin folder.
+        /// Sets a control's bounds from "x,y,width,height", scaled as the form was for its font,
+        /// and its picture where the entry names one that exists in the Skin folder.
         /// </summary>
         internal static void ApplySkin(Control control, string value)
         {
             string[] parts = value.Split(',');
+            Form form = control.FindForm();
             control.Bounds = new Rectangle(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), int.Parse(parts[3]));
+            control.Scale(new SizeF(form.CurrentAutoScaleDimensions.Width / DesignFont.Width, form.CurrentAutoScaleDimensions.Height / DesignFont.Height));
             if (parts.Length > 4 && File.Exists(Path.Combine(DataFolder, "Skin", parts[4].Trim())))
             {
                 control.BackgroundImage = Image.FromFile(Path.Combine(DataFolder, "Skin", parts[4].Trim()));

@@ -17,6 +17,8 @@ namespace daltavik.Utility
             IntPtr buffer = Marshal.AllocHGlobal(size);
             try
             {
+                // Cleared first, so that the bytes after a string's end are zeros.
+                Marshal.Copy(bytes, 0, buffer, size);
                 Marshal.StructureToPtr(structObj, buffer, false);
                 Marshal.Copy(buffer, bytes, 0, size);
             }

@@ -2503,14 +2503,14 @@ namespace daltavik.client
                     {
                         for (int j = 0; j < list[i].Length / 25; j++)
                         {
-                            rValue += list[i].Substring(j == 0 ? (j * 25) : (j * 25 - 1), 25) + "\n\r";
+                            rValue += list[i].Substring(j == 0 ? (j * 25) : (j * 25), 25) + "\n\r";
                         }
                     }
                     else
                     {
-                        for (int j = 0; j < list[i].Length / 20; j++)
+                        for (int j = 0; j < list[i].Length / 25; j++)
                         {
-                            rValue += list[i].Substring(j == 0 ? (j * 20) : (j * 20), 20) + "\n\r";
+                            rValue += list[i].Substring(j == 0 ? (j * 25) : (j * 25), 25) + "\n\r";
                         }
                         rValue += list[i].Substring(list[i].Length - length, length) + "\n\r";
                     }
