@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -24,17 +25,7 @@ namespace daltavik.Utility
         /// </summary>
         public void SetRangFrm(Form frm)
         {
-            foreach (KeyValuePair<string, string> entry in ReadEntries("Skin", "skin"))
-            {
-                string[] key = entry.Key.Split('.');
-                if (key.Length == 2 && key[0] == frm.Name)
-                {
-                    foreach (Control control in frm.Controls.Find(key[1], true))
-                    {
-                        ApplySkin(control, entry.Value);
-                    }
-                }
-            }
+            ApplyEntries(frm, "Skin", "skin", ApplySkin);
         }
 
         /// <summary>
@@ -47,17 +38,7 @@ namespace daltavik.Utility
             {
                 lang = new ElementObject().CurrLangStr;
             }
-            foreach (KeyValuePair<string, string> entry in ReadEntries("Language", lang))
-            {
-                string[] key = entry.Key.Split('.');
-                if (key.Length == 2 && key[0] == frm.Name)
-                {
-                    foreach (Control control in frm.Controls.Find(key[1], true))
-                    {
-                        control.Text = entry.Value;
-                    }
-                }
-            }
+            ApplyEntries(frm, "Language", lang, (control, text) => control.Text = text);
         }
 
         /// <summary>
@@ -78,9 +59,29 @@ namespace daltavik.Utility
             Form form = control.FindForm();
             control.Bounds = new Rectangle(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), int.Parse(parts[3]));
             control.Scale(new SizeF(form.CurrentAutoScaleDimensions.Width / DesignFont.Width, form.CurrentAutoScaleDimensions.Height / DesignFont.Height));
-            if (parts.Length > 4 && File.Exists(Path.Combine(DataFolder, "Skin", parts[4].Trim())))
+            string picture = parts.Length > 4 ? Path.Combine(DataFolder, "Skin", parts[4].Trim()) : null;
+            if (picture != null && File.Exists(picture))
             {
-                control.BackgroundImage = Image.FromFile(Path.Combine(DataFolder, "Skin", parts[4].Trim()));
+                control.BackgroundImage = Image.FromFile(picture);
+            }
+        }
+
+        /// <summary>
+        /// Hands each "Form.Control" entry of the data file that names frm to apply, with every
+        /// control of that name at any depth.
+        /// </summary>
+        private static void ApplyEntries(Form frm, string folder, string name, Action<Control, string> apply)
+        {
+            foreach (KeyValuePair<string, string> entry in ReadEntries(folder, name))
+            {
+                string[] key = entry.Key.Split('.');
+                if (key.Length == 2 && key[0] == frm.Name)
+                {
+                    foreach (Control control in frm.Controls.Find(key[1], true))
+                    {
+                        apply(control, entry.Value);
+                    }
+                }
             }
         }
 
