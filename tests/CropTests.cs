@@ -127,6 +127,38 @@ namespace daltavik.Tests
         }
 
         [Fact]
+        public void ArrowButtonsKeepTheBoxesWhereTheirFieldsSay()
+        {
+            string picture = Path.Combine(Path.GetTempPath(), "logo.png");
+            new Bitmap(60, 40).Save(picture, ImageFormat.Png);
+            Ui.Modal(crop, () =>
+            {
+                PictureBox pictureBox = Ui.Get<PictureBox>(crop, "PicShow");
+                pictureBox.Refresh();
+                Rectangle box = Ui.Get<MyRectangle>(crop, "myRectangle").Rect;
+                Ui.Mouse(pictureBox, "OnMouseMove", MouseButtons.None, box.X, box.Y);
+                Ui.Mouse(pictureBox, "OnMouseDown", MouseButtons.Left, box.X, box.Y);
+                Ui.Mouse(pictureBox, "OnMouseMove", MouseButtons.Left, box.X + 30, box.Y + 20);
+                Ui.Mouse(pictureBox, "OnMouseUp", MouseButtons.Left, box.X + 30, box.Y + 20);
+                Ui.Get<NewCheckButton>(crop, "cbAddWaterMark").Checked = true;
+                Ui.ChooseFile(picture);
+                Press("Improt_Btn");
+                Rectangle mark = Ui.Get<MyRectangle>(crop, "myLittleRectangle").Rect;
+                Ui.Mouse(pictureBox, "OnMouseMove", MouseButtons.None, mark.X + 40, mark.Y + 40);
+                Ui.Mouse(pictureBox, "OnMouseDown", MouseButtons.Left, mark.X + 40, mark.Y + 40);
+                Ui.Mouse(pictureBox, "OnMouseMove", MouseButtons.Left, mark.X + 60, mark.Y + 50);
+                Ui.Mouse(pictureBox, "OnMouseUp", MouseButtons.Left, mark.X + 60, mark.Y + 50);
+                Ui.Click(Ui.Get<ButtonControl>(crop, "CropXDown_Btn"));
+                Ui.Click(Ui.Get<ButtonControl>(crop, "WaterX_Btn"));
+                Press("OK_Btn");
+            });
+
+            Assert.InRange(ParamLists.flashplayerParams.crop_x, (int)Field("txtAreaX").Value - 3, (int)Field("txtAreaX").Value);
+            Assert.InRange(ParamLists.flashplayerParams.crop_x + ParamLists.flashplayerParams.crop_width, 540, 550);
+            Assert.InRange(ParamLists.flashplayerParams.logo_x, (int)Field("txtWaterMarkX").Value - 3, (int)Field("txtWaterMarkX").Value);
+        }
+
+        [Fact]
         public void AFileThatIsNotAPictureIsRefusedByItsWholeName()
         {
             string text = Path.Combine(Path.GetTempPath(), "a-text-file-renamed-as-a-picture-45.png");

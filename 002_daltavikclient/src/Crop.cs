@@ -2265,7 +2265,7 @@ namespace daltavik.client
             if (myRectangle.X + myRectangle.Width == (imageX + imageWidth))
                 return;
 
-            myRectangle.X = Convert.ToInt32(txtAreaX.Text);
+            myRectangle.X = (Convert.ToInt32(txtAreaX.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax)) + imageX;
             PicShow.Invalidate();
         }
 
@@ -2273,7 +2273,7 @@ namespace daltavik.client
         {
             if (myRectangle.X == imageX)
                 return;
-            myRectangle.X = Convert.ToInt32(txtAreaX.Text);
+            myRectangle.X = (Convert.ToInt32(txtAreaX.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax)) + imageX;
             PicShow.Invalidate();
         }
 
@@ -2281,7 +2281,7 @@ namespace daltavik.client
         {
             if (myRectangle.Y + myRectangle.Height == (imageY + imageHeight))
                 return;
-            myRectangle.Y = Convert.ToInt32(txtAreaY.Text);
+            myRectangle.Y = (Convert.ToInt32(txtAreaY.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax)) + imageY;
             PicShow.Invalidate();
         }
 
@@ -2289,7 +2289,7 @@ namespace daltavik.client
         {
             if (myRectangle.Y == imageY)
                 return;
-            myRectangle.Y = Convert.ToInt32(txtAreaY.Text);
+            myRectangle.Y = (Convert.ToInt32(txtAreaY.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax)) + imageY;
             PicShow.Invalidate();
 
         }
@@ -2298,7 +2298,7 @@ namespace daltavik.client
         {
             if (myRectangle.X + myRectangle.Width == (imageX + imageWidth))
                 return;
-            myRectangle.Width = Convert.ToInt32(txtAreaWidth.Text);
+            myRectangle.Width = (Convert.ToInt32(txtAreaWidth.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax));
             PicShow.Invalidate();
         }
 
@@ -2306,7 +2306,7 @@ namespace daltavik.client
         {
             if (myRectangle.X == (imageX))
                 return;
-            myRectangle.Width = Convert.ToInt32(txtAreaWidth.Text);
+            myRectangle.Width = (Convert.ToInt32(txtAreaWidth.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax));
             PicShow.Invalidate();
         }
 
@@ -2314,7 +2314,7 @@ namespace daltavik.client
         {
             if (myRectangle.Y + myRectangle.Height == (imageY + imageHeight))
                 return;
-            myRectangle.Height = Convert.ToInt32(txtAreaHeight.Text);
+            myRectangle.Height = (Convert.ToInt32(txtAreaHeight.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax));
             PicShow.Invalidate();
         }
 
@@ -2322,7 +2322,7 @@ namespace daltavik.client
         {
             if (myRectangle.Y == imageY)
                 return;
-            myRectangle.Height = Convert.ToInt32(txtAreaHeight.Text);
+            myRectangle.Height = (Convert.ToInt32(txtAreaHeight.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax));
             PicShow.Invalidate();
 
         }
@@ -2331,7 +2331,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkX.Text) + myRectangle.X == myRectangle.X)
                 return;
-            myLittleRectangle.X = Convert.ToInt32(txtWaterMarkX.Text) + myRectangle.X;
+            myLittleRectangle.X = (Convert.ToInt32(txtWaterMarkX.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax)) + imageX;
             PicShow.Invalidate();
         }
 
@@ -2339,7 +2339,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkX.Text) + myRectangle.X + myLittleRectangle.Width == myRectangle.X + myRectangle.Width)
                 return;
-            myLittleRectangle.X = Convert.ToInt32(txtWaterMarkX.Text) + myRectangle.X;
+            myLittleRectangle.X = (Convert.ToInt32(txtWaterMarkX.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax)) + imageX;
             PicShow.Invalidate();
         }
 
@@ -2347,7 +2347,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkY.Text) + myRectangle.Y + myLittleRectangle.Height == myRectangle.Y + myRectangle.Height)
                 return;
-            myLittleRectangle.Y = Convert.ToInt32(txtWaterMarkY.Text) + myRectangle.Y;
+            myLittleRectangle.Y = (Convert.ToInt32(txtWaterMarkY.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax)) + imageY;
             PicShow.Invalidate();
         }
 
@@ -2355,7 +2355,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkY.Text) + myRectangle.Y == myRectangle.Y)
                 return;
-            myLittleRectangle.Y = Convert.ToInt32(txtWaterMarkY.Text) + myRectangle.Y;
+            myLittleRectangle.Y = (Convert.ToInt32(txtWaterMarkY.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax)) + imageY;
             PicShow.Invalidate();
         }
 
@@ -2363,7 +2363,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkX.Text) + myLittleRectangle.Width == myRectangle.Width)
                 return;
-            myLittleRectangle.Width = Convert.ToInt32(txtWaterMarkWidth.Text);
+            myLittleRectangle.Width = Convert.ToInt32(txtWaterMarkWidth.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
             PicShow.Invalidate();
         }
 
@@ -2371,7 +2371,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkX.Text) + myLittleRectangle.Width == myRectangle.Width)
                 return;
-            myLittleRectangle.Width = Convert.ToInt32(txtWaterMarkWidth.Text);
+            myLittleRectangle.Width = Convert.ToInt32(txtWaterMarkWidth.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
             PicShow.Invalidate();
         }
 
@@ -2379,7 +2379,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkY.Text) + myLittleRectangle.Height == myRectangle.Height)
                 return;
-            myLittleRectangle.Height = Convert.ToInt32(txtWaterMarkHeight.Text);
+            myLittleRectangle.Height = Convert.ToInt32(txtWaterMarkHeight.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
             PicShow.Invalidate();
         }
 
@@ -2387,7 +2387,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkY.Text) + myLittleRectangle.Height == myRectangle.Height)
                 return;
-            myLittleRectangle.Height = Convert.ToInt32(txtWaterMarkHeight.Text);
+            myLittleRectangle.Height = Convert.ToInt32(txtWaterMarkHeight.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
             PicShow.Invalidate();
         }
 
