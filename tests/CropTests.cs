@@ -33,6 +33,17 @@ namespace daltavik.Tests
             Ui.Click(Ui.Get<ImageButton>(crop, button));
         }
 
+        /// <summary>
+        /// Presses the left button over picture at one point, moves to another and lets go.
+        /// </summary>
+        private static void Drag(PictureBox picture, int fromX, int fromY, int toX, int toY)
+        {
+            Ui.Mouse(picture, "OnMouseMove", MouseButtons.None, fromX, fromY);
+            Ui.Mouse(picture, "OnMouseDown", MouseButtons.Left, fromX, fromY);
+            Ui.Mouse(picture, "OnMouseMove", MouseButtons.Left, toX, toY);
+            Ui.Mouse(picture, "OnMouseUp", MouseButtons.Left, toX, toY);
+        }
+
         [Fact]
         public void DraggedAndTypedAreaStaysInTheFrameAndIsAcceptedByOk()
         {
@@ -41,16 +52,10 @@ namespace daltavik.Tests
                 PictureBox picture = Ui.Get<PictureBox>(crop, "PicShow");
                 picture.Refresh();
                 Rectangle box = Ui.Get<MyRectangle>(crop, "myRectangle").Rect;
-                Ui.Mouse(picture, "OnMouseMove", MouseButtons.None, box.Right, box.Bottom);
-                Ui.Mouse(picture, "OnMouseDown", MouseButtons.Left, box.Right, box.Bottom);
-                Ui.Mouse(picture, "OnMouseMove", MouseButtons.Left, box.Right - box.Width / 2, box.Bottom - box.Height / 2);
-                Ui.Mouse(picture, "OnMouseUp", MouseButtons.Left, box.Right - box.Width / 2, box.Bottom - box.Height / 2);
+                Drag(picture, box.Right, box.Bottom, box.Right - box.Width / 2, box.Bottom - box.Height / 2);
                 Assert.Equal((box.Width - box.Width / 2) * 550 / crop.imageWidth, Field("txtAreaWidth").Value);
 
-                Ui.Mouse(picture, "OnMouseMove", MouseButtons.None, box.X + 20, box.Y + 20);
-                Ui.Mouse(picture, "OnMouseDown", MouseButtons.Left, box.X + 20, box.Y + 20);
-                Ui.Mouse(picture, "OnMouseMove", MouseButtons.Left, box.X + 30, box.Y + 40);
-                Ui.Mouse(picture, "OnMouseUp", MouseButtons.Left, box.X + 30, box.Y + 40);
+                Drag(picture, box.X + 20, box.Y + 20, box.X + 30, box.Y + 40);
                 Assert.Equal(10 * 550 / crop.imageWidth, Field("txtAreaX").Value);
 
                 Field("txtAreaWidth").Value = 300;
@@ -136,18 +141,12 @@ namespace daltavik.Tests
                 PictureBox pictureBox = Ui.Get<PictureBox>(crop, "PicShow");
                 pictureBox.Refresh();
                 Rectangle box = Ui.Get<MyRectangle>(crop, "myRectangle").Rect;
-                Ui.Mouse(pictureBox, "OnMouseMove", MouseButtons.None, box.X, box.Y);
-                Ui.Mouse(pictureBox, "OnMouseDown", MouseButtons.Left, box.X, box.Y);
-                Ui.Mouse(pictureBox, "OnMouseMove", MouseButtons.Left, box.X + 30, box.Y + 20);
-                Ui.Mouse(pictureBox, "OnMouseUp", MouseButtons.Left, box.X + 30, box.Y + 20);
+                Drag(pictureBox, box.X, box.Y, box.X + 30, box.Y + 20);
                 Ui.Get<NewCheckButton>(crop, "cbAddWaterMark").Checked = true;
                 Ui.ChooseFile(picture);
                 Press("Improt_Btn");
                 Rectangle mark = Ui.Get<MyRectangle>(crop, "myLittleRectangle").Rect;
-                Ui.Mouse(pictureBox, "OnMouseMove", MouseButtons.None, mark.X + 40, mark.Y + 40);
-                Ui.Mouse(pictureBox, "OnMouseDown", MouseButtons.Left, mark.X + 40, mark.Y + 40);
-                Ui.Mouse(pictureBox, "OnMouseMove", MouseButtons.Left, mark.X + 60, mark.Y + 50);
-                Ui.Mouse(pictureBox, "OnMouseUp", MouseButtons.Left, mark.X + 60, mark.Y + 50);
+                Drag(pictureBox, mark.X + 40, mark.Y + 40, mark.X + 60, mark.Y + 50);
                 Ui.Click(Ui.Get<ButtonControl>(crop, "CropXDown_Btn"));
                 Ui.Click(Ui.Get<ButtonControl>(crop, "WaterX_Btn"));
                 Press("OK_Btn");
