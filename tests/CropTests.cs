@@ -69,6 +69,17 @@ namespace daltavik.Tests
             Assert.Equal(20 * 400 / crop.imageHeight, ParamLists.flashplayerParams.crop_y);
             Assert.InRange(ParamLists.flashplayerParams.crop_width, 298, 300);
             Assert.Equal((crop.imageHeight - crop.imageHeight / 2) * 400 / crop.imageHeight, ParamLists.flashplayerParams.crop_height);
+
+            ParamLists.swfInfo = new SwfInfo { FrameXmax = 1200, FrameYmax = 800 };
+            Crop wide = new Crop();
+            wide.CropImage = new Bitmap(1200, 800);
+            Ui.Modal(wide, () =>
+            {
+                Ui.Mouse(Ui.Get<PictureBox>(wide, "PicShow"), "OnMouseMove", MouseButtons.None, 50, 50);
+                Assert.Equal(1200, Ui.Get<NumericUpDown>(wide, "txtAreaWidth").Value);
+                Ui.Click(Ui.Get<ImageButton>(wide, "OK_Btn"));
+            });
+            Assert.Equal(1200, ParamLists.flashplayerParams.crop_width);
         }
 
         [Fact]
@@ -125,14 +136,23 @@ namespace daltavik.Tests
             Ui.Modal(crop, () =>
             {
                 Ui.Get<NewCheckButton>(crop, "cbAddWaterMark").Checked = false;
+                Press("Cancel_Btn");
+            });
+            Assert.Equal(1, ParamLists.flashplayerParams.logo_deal);
+
+            Ui.Modal(crop, () =>
+            {
+                Ui.Get<NewCheckButton>(crop, "cbAddWaterMark").Checked = false;
                 Press("OK_Btn");
             });
             Assert.Equal(0, ParamLists.flashplayerParams.logo_deal);
             Assert.Equal("", Ui.Get<newTextBox>(crop, "WaterMark_TextBox").Text);
+            Ui.Modal(crop, () => Press("Cancel_Btn"));
+            Assert.Equal(0, ParamLists.flashplayerParams.logo_deal);
         }
 
         [Fact]
-        public void ArrowButtonsKeepTheBoxesWhereTheirFieldsSay()
+        public void ArrowButtonsStepTheirFieldsAndTheBoxesFollow()
         {
             string picture = Path.Combine(Path.GetTempPath(), "logo.png");
             new Bitmap(60, 40).Save(picture, ImageFormat.Png);
@@ -147,8 +167,10 @@ namespace daltavik.Tests
                 Press("Improt_Btn");
                 Rectangle mark = Ui.Get<MyRectangle>(crop, "myLittleRectangle").Rect;
                 Drag(pictureBox, mark.X + 40, mark.Y + 40, mark.X + 60, mark.Y + 50);
+                decimal left = Field("txtAreaX").Value, markLeft = Field("txtWaterMarkX").Value;
                 Ui.Click(Ui.Get<ButtonControl>(crop, "CropXDown_Btn"));
                 Ui.Click(Ui.Get<ButtonControl>(crop, "WaterX_Btn"));
+                Assert.Equal(new[] { left - 1, markLeft + 1 }, new[] { Field("txtAreaX").Value, Field("txtWaterMarkX").Value });
                 Press("OK_Btn");
             });
 

@@ -25,13 +25,16 @@ namespace daltavik.client
             {
                 ParamLists.ImageWaterMarkPath = value;
                 // The picture is loaded only when the file exists. A failed load is swallowed and
-                // keeps the previous image. Assigning null or an empty path leaves _waterMarkImage
-                // as it was; painting also requires a non-empty path, so no image is drawn then.
+                // keeps the previous image; a successful one releases it. Assigning null or an empty
+                // path leaves _waterMarkImage as it was; painting also requires a non-empty path,
+                // so no image is drawn then.
                 if (value != null && File.Exists(value))
                 {
                     try
                     {
-                        _waterMarkImage = Image.FromFile(value);
+                        Image image = Image.FromFile(value);
+                        if (_waterMarkImage != null) _waterMarkImage.Dispose();
+                        _waterMarkImage = image;
                     }
                     catch (Exception)
                     { 
@@ -1235,6 +1238,9 @@ namespace daltavik.client
                 imageX = Math.Abs(PicShow.Width - imageWidth) / 2;
                 imageY = 10;
             }
+            // The fields hold frame units, so they reach up to the movie's frame size.
+            txtAreaX.Maximum = txtAreaWidth.Maximum = txtWaterMarkX.Maximum = txtWaterMarkWidth.Maximum = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
+            txtAreaY.Maximum = txtAreaHeight.Maximum = txtWaterMarkY.Maximum = txtWaterMarkHeight.Maximum = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
             // On later openings the current state is kept, and the check box is only re-ticked
             // when a path exists. The first opening resets both boxes and all watermark settings.
             if (!IsNewCrop)
@@ -1571,8 +1577,9 @@ namespace daltavik.client
         private void getSelectImagePoint()
         {
             // isSetting stops the ValueChanged handlers from writing these values back into the
-            // boxes while they are being set. Each value must lie in the fields' 0–1000 range,
-            // since NumericUpDown throws ArgumentOutOfRangeException outside Minimum..Maximum.
+            // boxes while they are being set. Each value must lie between 0 and the frame size
+            // that Crop_Load sets as the fields' Maximum, since NumericUpDown throws
+            // ArgumentOutOfRangeException outside Minimum..Maximum.
             if (isSetting) return;
             // FrameXmax and FrameYmax must be non-zero, because the ValueChanged handlers divide
             // by them for the reverse conversion.
@@ -1624,6 +1631,7 @@ namespace daltavik.client
                     if (IsPicture(ofd.FileName))
                     {
                         ImageWater = Image.FromFile(ofd.FileName);
+                        ImageWater.Dispose();
                     }
                     else
                     {
@@ -1846,6 +1854,7 @@ namespace daltavik.client
             ia.SetColorMatrix(cty, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
             //利用图像属性重新画图，其实就是重新定位和设置颜色的改变
             g.DrawImage(barImage, rect, 0, 0, barImage.Width, barImage.Height, GraphicsUnit.Pixel, ia);
+            ia.Dispose();
         }
 
         /// <summary>
@@ -2076,7 +2085,8 @@ namespace daltavik.client
             ParamLists.flashplayerParams.crop_width = ParamLists.CropAreaWidth;
             ParamLists.flashplayerParams.crop_height = ParamLists.CropAreaHeight;
             // The logo fields are written only when a watermark is set and ticked. Otherwise the
-            // previous logo_* values stay, and logo_deal keeps whatever the check box last set.
+            // logo file alone is cleared, so that a later Cancel restores no watermark; the other
+            // logo_* values stay, and logo_deal keeps the 0 that the check box set.
             if (!string.IsNullOrEmpty(WaterMarkPath) && IsAddWaterMark)
             {
                 ParamLists.flashplayerParams.logo_alpha = Convert.ToInt32(pro_transparency.Value);
@@ -2087,6 +2097,8 @@ namespace daltavik.client
                 ParamLists.flashplayerParams.logo_x = ParamLists.ImageWaterMarkX;
                 ParamLists.flashplayerParams.logo_y = ParamLists.ImageWaterMarkY;
             }
+            else
+                ParamLists.flashplayerParams.logo_file = string.Empty;
             // Setting DialogResult on a modal form closes it. The crop values above are written
             // whatever the watermark state.
             this.DialogResult = DialogResult.OK;
@@ -2113,8 +2125,10 @@ namespace daltavik.client
             // IsAddWaterMark is assigned before Checked. If Checked actually changes,
             // cbAddWaterMark_CheckedChanged runs. When it turns false, that handler also resets
             // the slider to 255, which replaces the logo_alpha restored above, zeroes the
-            // watermark fields and sets logo_deal to 0.
+            // watermark fields and sets logo_deal to 0. logo_deal then follows the restored box,
+            // since unticking it in this session has already set it to 0.
             cbAddWaterMark.Checked = IsAddWaterMark = !string.IsNullOrEmpty(WaterMarkPath);
+            ParamLists.flashplayerParams.logo_deal = IsAddWaterMark ? 1 : 0;
             WaterMark_TextBox.ReadOnly = false;
             WaterMark_TextBox.Text = WaterMarkPath;
             WaterMark_TextBox.ReadOnly = true;
@@ -2265,7 +2279,7 @@ namespace daltavik.client
             if (myRectangle.X + myRectangle.Width == (imageX + imageWidth))
                 return;
 
-            myRectangle.X = (Convert.ToInt32(txtAreaX.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax)) + imageX;
+            txtAreaX.UpButton();
             PicShow.Invalidate();
         }
 
@@ -2273,7 +2287,7 @@ namespace daltavik.client
         {
             if (myRectangle.X == imageX)
                 return;
-            myRectangle.X = (Convert.ToInt32(txtAreaX.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax)) + imageX;
+            txtAreaX.DownButton();
             PicShow.Invalidate();
         }
 
@@ -2281,7 +2295,7 @@ namespace daltavik.client
         {
             if (myRectangle.Y + myRectangle.Height == (imageY + imageHeight))
                 return;
-            myRectangle.Y = (Convert.ToInt32(txtAreaY.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax)) + imageY;
+            txtAreaY.UpButton();
             PicShow.Invalidate();
         }
 
@@ -2289,7 +2303,7 @@ namespace daltavik.client
         {
             if (myRectangle.Y == imageY)
                 return;
-            myRectangle.Y = (Convert.ToInt32(txtAreaY.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax)) + imageY;
+            txtAreaY.DownButton();
             PicShow.Invalidate();
 
         }
@@ -2298,7 +2312,7 @@ namespace daltavik.client
         {
             if (myRectangle.X + myRectangle.Width == (imageX + imageWidth))
                 return;
-            myRectangle.Width = (Convert.ToInt32(txtAreaWidth.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax));
+            txtAreaWidth.UpButton();
             PicShow.Invalidate();
         }
 
@@ -2306,7 +2320,7 @@ namespace daltavik.client
         {
             if (myRectangle.X == (imageX))
                 return;
-            myRectangle.Width = (Convert.ToInt32(txtAreaWidth.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax));
+            txtAreaWidth.DownButton();
             PicShow.Invalidate();
         }
 
@@ -2314,7 +2328,7 @@ namespace daltavik.client
         {
             if (myRectangle.Y + myRectangle.Height == (imageY + imageHeight))
                 return;
-            myRectangle.Height = (Convert.ToInt32(txtAreaHeight.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax));
+            txtAreaHeight.UpButton();
             PicShow.Invalidate();
         }
 
@@ -2322,40 +2336,40 @@ namespace daltavik.client
         {
             if (myRectangle.Y == imageY)
                 return;
-            myRectangle.Height = (Convert.ToInt32(txtAreaHeight.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax));
+            txtAreaHeight.DownButton();
             PicShow.Invalidate();
 
         }
 
         private void WaterXDown_btn_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt32(txtWaterMarkX.Text) + myRectangle.X == myRectangle.X)
+            if (myLittleRectangle.X == myRectangle.X)
                 return;
-            myLittleRectangle.X = (Convert.ToInt32(txtWaterMarkX.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax)) + imageX;
+            txtWaterMarkX.DownButton();
             PicShow.Invalidate();
         }
 
         private void WaterX_Btn_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt32(txtWaterMarkX.Text) + myRectangle.X + myLittleRectangle.Width == myRectangle.X + myRectangle.Width)
+            if (myLittleRectangle.X + myLittleRectangle.Width == myRectangle.X + myRectangle.Width)
                 return;
-            myLittleRectangle.X = (Convert.ToInt32(txtWaterMarkX.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax)) + imageX;
+            txtWaterMarkX.UpButton();
             PicShow.Invalidate();
         }
 
         private void WaterYUp_Btn_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt32(txtWaterMarkY.Text) + myRectangle.Y + myLittleRectangle.Height == myRectangle.Y + myRectangle.Height)
+            if (myLittleRectangle.Y + myLittleRectangle.Height == myRectangle.Y + myRectangle.Height)
                 return;
-            myLittleRectangle.Y = (Convert.ToInt32(txtWaterMarkY.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax)) + imageY;
+            txtWaterMarkY.UpButton();
             PicShow.Invalidate();
         }
 
         private void WaterYDown_Btn_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt32(txtWaterMarkY.Text) + myRectangle.Y == myRectangle.Y)
+            if (myLittleRectangle.Y == myRectangle.Y)
                 return;
-            myLittleRectangle.Y = (Convert.ToInt32(txtWaterMarkY.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax)) + imageY;
+            txtWaterMarkY.DownButton();
             PicShow.Invalidate();
         }
 
@@ -2363,7 +2377,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkX.Text) + myLittleRectangle.Width == myRectangle.Width)
                 return;
-            myLittleRectangle.Width = Convert.ToInt32(txtWaterMarkWidth.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
+            txtWaterMarkWidth.UpButton();
             PicShow.Invalidate();
         }
 
@@ -2371,7 +2385,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkX.Text) + myLittleRectangle.Width == myRectangle.Width)
                 return;
-            myLittleRectangle.Width = Convert.ToInt32(txtWaterMarkWidth.Text) * imageWidth / Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
+            txtWaterMarkWidth.DownButton();
             PicShow.Invalidate();
         }
 
@@ -2379,7 +2393,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkY.Text) + myLittleRectangle.Height == myRectangle.Height)
                 return;
-            myLittleRectangle.Height = Convert.ToInt32(txtWaterMarkHeight.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            txtWaterMarkHeight.UpButton();
             PicShow.Invalidate();
         }
 
@@ -2387,7 +2401,7 @@ namespace daltavik.client
         {
             if (Convert.ToInt32(txtWaterMarkY.Text) + myLittleRectangle.Height == myRectangle.Height)
                 return;
-            myLittleRectangle.Height = Convert.ToInt32(txtWaterMarkHeight.Text) * imageHeight / Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            txtWaterMarkHeight.DownButton();
             PicShow.Invalidate();
         }
 
@@ -2523,9 +2537,10 @@ namespace daltavik.client
         /// </summary>
         private bool IsPicture(String filePath)
         {
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 BinaryReader r = new BinaryReader(fs);
                 string bx = "";//二进制的内容
                 byte buffer;
@@ -2541,7 +2556,7 @@ namespace daltavik.client
                 buffer = r.ReadByte();
                 // Only the first two bytes are read, and they are compared as concatenated decimal
                 // strings. A file shorter than two bytes makes ReadByte throw, which the catch
-                // turns into false.
+                // turns into false; the finally closes the file then too.
                 b[0] = buffer;
                 bx = buffer.ToString();
                 buffer = r.ReadByte();
@@ -2564,6 +2579,10 @@ namespace daltavik.client
             catch
             {
                 return false;
+            }
+            finally
+            {
+                if (fs != null) fs.Close();
             }
         }
         private void btn_crop_Click(object sender, EventArgs e)

@@ -209,10 +209,10 @@ namespace daltavik.client
             keys.CreateRegKey(ParamLists.settingPath);
             keys.SetRegVal(ParamLists.settingPath, "IsShowConvertMessage", ParamLists.IsShowConvertMessage.ToString());
 
-            // An empty list writes nothing, so a previously saved RecentID value stays in the
-            // registry. The list is written as comma-joined numbers, for example [3,7] gives
-            // "3,7", which is the form ReadSettingInfo splits.
-            if (ParamLists.ListRecentID != null && ParamLists.ListRecentID.Count > 0)
+            // An empty list writes an empty value, which ReadSettingInfo reads as no entries. The
+            // list is written as comma-joined numbers, for example [3,7] gives "3,7", which is
+            // the form ReadSettingInfo splits.
+            if (ParamLists.ListRecentID != null)
             {
                 string ids = "";
                 for (int i = 0; i < ParamLists.ListRecentID.Count; i++)

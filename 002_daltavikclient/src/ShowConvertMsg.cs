@@ -76,8 +76,8 @@ namespace daltavik.client
 			this.Step2_Pan.SetDoubleBuffered(true);
 			this.Step3_Pan.SetDoubleBuffered(true);
 			this.Showagain_CheckBox.Parent = this.MainImage;
-			// Matches the starting CurrStep of 1.
-			this.Step1_Button.Selected = true;
+			// Shows the starting CurrStep of 1 alone.
+			this.SetControlVisible(this.CurrStep);
 		}
 
 		/// <summary>
