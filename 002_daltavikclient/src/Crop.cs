@@ -194,6 +194,7 @@ namespace daltavik.client
             if (disposing && (components != null))
             {
                 components.Dispose();
+                if (MainPainter != null) MainPainter.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -1203,6 +1204,7 @@ namespace daltavik.client
         private void Crop_Load(object sender, EventArgs e)
         {
             
+            if (MainPainter != null) MainPainter.Dispose();
             MainPainter = PicShow.CreateGraphics();
             baseImage = this.BackgroundImage;
             RectReady = false;
