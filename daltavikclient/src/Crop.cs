@@ -79,7 +79,7 @@ namespace daltavik.client
                         a.MouseDown += new MouseEventHandler(c_MouseDown);
                     }
             }
-            this.MouseDown += new MouseEventHandler(From_MouseDown);
+            this.MouseDown += new MouseEventHandler(Form_MouseDown);
             Fun lan = new Fun();
             lan.SetRangFrm(this);
             ElementObject xmlEle = new ElementObject();
@@ -508,9 +508,9 @@ namespace daltavik.client
             this.picWater.TabStop = false;
             this.picWater.Visible = false;
             this.picWater.Paint += new System.Windows.Forms.PaintEventHandler(this.picWater_Paint);
-            this.picWater.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PicImage_MouseDown);
-            this.picWater.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PicImage_MouseMove);
-            this.picWater.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PicImage_MouseUp);
+            this.picWater.MouseDown += new System.Windows.Forms.MouseEventHandler(this.picWater_MouseDown);
+            this.picWater.MouseMove += new System.Windows.Forms.MouseEventHandler(this.picWater_MouseMove);
+            this.picWater.MouseUp += new System.Windows.Forms.MouseEventHandler(this.picWater_MouseUp);
             // 
             // FullArea_Btn
             // 
@@ -1491,7 +1491,7 @@ namespace daltavik.client
             myLittleRectangle.DrawLittle(e, Color.Black);
             getLittleSelectImagePoint();
         }
-        private void PicImage_MouseMove(object sender, MouseEventArgs e)
+        private void picWater_MouseMove(object sender, MouseEventArgs e)
         {
             myLittleRectangle.CheckMouseLocation(e);
             // Dragging inside picWater reuses the crop box's mode flags and anchor.
@@ -1525,7 +1525,7 @@ namespace daltavik.client
                 }
             }
         }
-        private void PicImage_MouseUp(object sender, MouseEventArgs e)
+        private void picWater_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -1534,7 +1534,7 @@ namespace daltavik.client
                 picWater.Invalidate();
             }
         }
-        private void PicImage_MouseDown(object sender, MouseEventArgs e)
+        private void picWater_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -1862,7 +1862,7 @@ namespace daltavik.client
         /// <summary>
         /// 窗体消息.
         /// </summary>
-        private void From_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void Form_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
