@@ -40,46 +40,46 @@ namespace daltavik.client
                 MessageBox.Show(ex.Message);
             }
 
-            StringBuilder myPersonal = new StringBuilder(260);
-            StringBuilder myPersonal1 = new StringBuilder(260);
+            StringBuilder myVideos = new StringBuilder(260);
+            StringBuilder myDocuments = new StringBuilder(260);
 
             // Both SHGetFolderPath calls return 0 on success. The My Videos folder (0x000e) is
             // preferred, and My Documents (0x0005) is the fallback. If both fail, ConvertPath and
             // DownLoadFilePath are never set here.
-            int resultValue = APIWin32.SHGetFolderPath(IntPtr.Zero, 0x000e, IntPtr.Zero, 0, myPersonal);
-            int resultValueonCom = APIWin32.SHGetFolderPath(IntPtr.Zero, 0x0005, IntPtr.Zero, 0, myPersonal1);
+            int videosResult = APIWin32.SHGetFolderPath(IntPtr.Zero, 0x000e, IntPtr.Zero, 0, myVideos);
+            int documentsResult = APIWin32.SHGetFolderPath(IntPtr.Zero, 0x0005, IntPtr.Zero, 0, myDocuments);
 
             string myCompanyName = ReleaseInfo.CompanyName;
 
-            if(resultValue == 0)
+            if(videosResult == 0)
             {
-                if (!Directory.Exists(myPersonal.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF"))
+                if (!Directory.Exists(myVideos.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF"))
                 {
-                    Directory.CreateDirectory(myPersonal.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF");
+                    Directory.CreateDirectory(myVideos.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF");
                 }
-                if (!Directory.Exists(myPersonal.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF"))
+                if (!Directory.Exists(myVideos.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF"))
                 {
-                    Directory.CreateDirectory(myPersonal.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF");
+                    Directory.CreateDirectory(myVideos.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF");
                 }
 
                 // These paths keep a trailing backslash, so callers can append a file name
                 // directly.
-                ParamLists.ConvertPath = myPersonal.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF\\";
-                ParamLists.DownLoadFilePath = myPersonal.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF\\";
+                ParamLists.ConvertPath = myVideos.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF\\";
+                ParamLists.DownLoadFilePath = myVideos.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF\\";
             }
-            else if (resultValueonCom == 0)
+            else if (documentsResult == 0)
             {
-                if (!Directory.Exists(myPersonal1.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF"))
+                if (!Directory.Exists(myDocuments.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF"))
                 {
-                    Directory.CreateDirectory(myPersonal1.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF");
+                    Directory.CreateDirectory(myDocuments.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF");
                 }
-                if (!Directory.Exists(myPersonal1.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF"))
+                if (!Directory.Exists(myDocuments.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF"))
                 {
-                    Directory.CreateDirectory(myPersonal1.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF");
+                    Directory.CreateDirectory(myDocuments.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF");
                 }
 
-                ParamLists.ConvertPath = myPersonal1.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF\\";
-                ParamLists.DownLoadFilePath = myPersonal1.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF\\";
+                ParamLists.ConvertPath = myDocuments.ToString() + "\\" + myCompanyName + " SWF Video Converter\\ConverterSWF\\";
+                ParamLists.DownLoadFilePath = myDocuments.ToString() + "\\" + myCompanyName + " SWF Video Converter\\DownLoadSWF\\";
             }
 
             string RegCode = string.Empty;
@@ -112,7 +112,7 @@ namespace daltavik.client
                 // the _7 build. Either one is copied over libx265.dll, which is overwritten each
                 // start. If the matching source file is missing, whatever libx265.dll already
                 // exists is left as it is.
-                if (int.Parse(Environment.OSVersion.Version.Major.ToString()) < 6)
+                if (Environment.OSVersion.Version.Major < 6)
                 {
                     if (File.Exists(Application.StartupPath + "\\libx265_xp.dll"))
                     {
