@@ -181,7 +181,6 @@ namespace daltavik.client
         public int imageHeight = 0;
         public int imageWidth = 0;
         private Rectangle imageRect;
-        private Image ImageWater;
         private bool isSetting = false;
         #endregion
 
@@ -1632,17 +1631,16 @@ namespace daltavik.client
                     // changes.
                     if (IsPicture(ofd.FileName))
                     {
-                        ImageWater = Image.FromFile(ofd.FileName);
-                        ImageWater.Dispose();
+                        Image.FromFile(ofd.FileName).Dispose();
                     }
                     else
                     {
-                        notAddList.Add(ofd.FileName.ToString());
+                        notAddList.Add(ofd.FileName);
                     }
                 }
                 catch
                 {
-                    notAddList.Add(ofd.FileName.ToString());
+                    notAddList.Add(ofd.FileName);
                 }
                 string GetMessageStr = "";
                 //没有添加成功的.
@@ -1913,7 +1911,7 @@ namespace daltavik.client
                     {
                         // On deactivation (wParam 0) the message is answered with 1 and not passed
                         // on, so the default inactive-frame repaint is skipped.
-                        if (m.WParam == new IntPtr(0))
+                        if (m.WParam == IntPtr.Zero)
                         {
                             m.Result = new IntPtr(1);
                             return;
@@ -1946,13 +1944,12 @@ namespace daltavik.client
                     }
                 case 0x05: // WM_SIZE
                     {
-                        IntPtr wp = m.WParam;
-                        int active = wp.ToInt32();//最小化:1
+                        int sizeType = m.WParam.ToInt32();//最小化:1
 
                         // A wParam of 1 is SIZE_MINIMIZED. The window becomes fully transparent
                         // while minimized and reappears on the next timer tick after any other
                         // size change. This message is not passed to base.WndProc.
-                        if (active == 1)
+                        if (sizeType == 1)
                             this.Opacity = 0;
                         else
                             timerOpacity.Start();
@@ -2510,7 +2507,7 @@ namespace daltavik.client
             {
                 if (list[i].Length < 25)
                 {
-                    rValue += list[i].ToString() + "\n\r";
+                    rValue += list[i] + "\n\r";
                 }
                 else
                 {
@@ -2519,14 +2516,14 @@ namespace daltavik.client
                     {
                         for (int j = 0; j < list[i].Length / 25; j++)
                         {
-                            rValue += list[i].Substring(j == 0 ? (j * 25) : (j * 25), 25) + "\n\r";
+                            rValue += list[i].Substring(j * 25, 25) + "\n\r";
                         }
                     }
                     else
                     {
                         for (int j = 0; j < list[i].Length / 25; j++)
                         {
-                            rValue += list[i].Substring(j == 0 ? (j * 25) : (j * 25), 25) + "\n\r";
+                            rValue += list[i].Substring(j * 25, 25) + "\n\r";
                         }
                         rValue += list[i].Substring(list[i].Length - length, length) + "\n\r";
                     }
