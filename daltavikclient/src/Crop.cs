@@ -1240,8 +1240,8 @@ namespace daltavik.client
                 imageY = 10;
             }
             // The fields hold frame units, so they reach up to the movie's frame size.
-            txtAreaX.Maximum = txtAreaWidth.Maximum = txtWaterMarkX.Maximum = txtWaterMarkWidth.Maximum = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
-            txtAreaY.Maximum = txtAreaHeight.Maximum = txtWaterMarkY.Maximum = txtWaterMarkHeight.Maximum = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            txtAreaX.Maximum = txtAreaWidth.Maximum = txtWaterMarkX.Maximum = txtWaterMarkWidth.Maximum = ParamLists.swfInfo.FrameXmax;
+            txtAreaY.Maximum = txtAreaHeight.Maximum = txtWaterMarkY.Maximum = txtWaterMarkHeight.Maximum = ParamLists.swfInfo.FrameYmax;
             // On later openings the current state is kept, and the check box is only re-ticked
             // when a path exists. The first opening resets both boxes and all watermark settings.
             if (!IsNewCrop)
@@ -1584,8 +1584,8 @@ namespace daltavik.client
             if (isSetting) return;
             // FrameXmax and FrameYmax must be non-zero, because the ValueChanged handlers divide
             // by them for the reverse conversion.
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
+            int imgH = ParamLists.swfInfo.FrameYmax;
             isSetting = true;
             // Pixels are converted to frame units relative to the picture origin, truncating. E.g.
             // FrameXmax 550, imageWidth 198, imageX 10, box X 109: (109 − 10)·550/198 = 275.
@@ -1598,8 +1598,8 @@ namespace daltavik.client
         private void getLittleSelectImagePoint()
         {
             if (isSetting) return;
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
+            int imgH = ParamLists.swfInfo.FrameYmax;
             isSetting = true;
             // Math.Abs keeps the offset non-negative even if the watermark's corner lies left of
             // or above the picture origin. Watermark values are measured from the picture origin,
@@ -2029,8 +2029,8 @@ namespace daltavik.client
         }
         private void getCropData()
         {
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
+            int imgH = ParamLists.swfInfo.FrameYmax;
             // Same conversion as getSelectImagePoint, written to ParamLists for the conversion
             // settings.
             ParamLists.CropAreaX = (myRectangle.Rect.X - imageX) * imgW / imageWidth;
@@ -2040,8 +2040,8 @@ namespace daltavik.client
         }
         private void getLittleCropData()
         {
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
+            int imgH = ParamLists.swfInfo.FrameYmax;
             ParamLists.ImageWaterMarkX = Math.Abs(myLittleRectangle.Rect.X - imageX) * imgW / imageWidth;
             ParamLists.ImageWaterMarkY = Math.Abs(myLittleRectangle.Rect.Y - imageY) * imgH / imageHeight;
             ParamLists.ImageWaterMarkWidth = (myLittleRectangle.Rect.Width * imgW) / imageWidth;
@@ -2050,8 +2050,8 @@ namespace daltavik.client
         private void setCropData()
         {
             int x, y, w, h;
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
+            int imgH = ParamLists.swfInfo.FrameYmax;
             // Inverse of getCropData. Truncation on both legs can lose a unit: with frame width
             // 550 and imageWidth 198, 101 becomes 101·198/550 = 36 px, and 36·550/198 gives back
             // 100.
@@ -2064,8 +2064,8 @@ namespace daltavik.client
         private void setLittleCropData()
         {
             int x, y, w, h;
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
+            int imgH = ParamLists.swfInfo.FrameYmax;
             x = (ParamLists.ImageWaterMarkX * imageWidth) / imgW + imageX;
             y = (ParamLists.ImageWaterMarkY * imageHeight) / imgH + imageY;
             w = (ParamLists.ImageWaterMarkWidth * imageWidth) / imgW;
@@ -2113,8 +2113,8 @@ namespace daltavik.client
             ParamLists.CropAreaX = ParamLists.flashplayerParams.crop_x;
             ParamLists.CropAreaY = ParamLists.flashplayerParams.crop_y;
             // A stored width or height of 0 is treated as the whole frame.
-            ParamLists.CropAreaWidth = ParamLists.flashplayerParams.crop_width == 0 ? Convert.ToInt32(ParamLists.swfInfo.FrameXmax) : ParamLists.flashplayerParams.crop_width;
-            ParamLists.CropAreaHeight = ParamLists.flashplayerParams.crop_height == 0 ? Convert.ToInt32(ParamLists.swfInfo.FrameYmax) : ParamLists.flashplayerParams.crop_height;
+            ParamLists.CropAreaWidth = ParamLists.flashplayerParams.crop_width == 0 ? ParamLists.swfInfo.FrameXmax : ParamLists.flashplayerParams.crop_width;
+            ParamLists.CropAreaHeight = ParamLists.flashplayerParams.crop_height == 0 ? ParamLists.swfInfo.FrameYmax : ParamLists.flashplayerParams.crop_height;
             pro_transparency.Value = ParamLists.flashplayerParams.logo_alpha;
             this.WaterMarkPath = ParamLists.flashplayerParams.logo_file;
             ParamLists.ImageWaterMarkHeight = ParamLists.flashplayerParams.logo_height;
@@ -2140,7 +2140,7 @@ namespace daltavik.client
         private void txtAreaX_ValueChanged(object sender, EventArgs e)
         {
             if (isSetting) return;
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
             isSetting = true;
             // Keeps X + width within the frame and X at least 0. The right-edge rule runs first,
             // so a box wider than the frame ends at X 0. E.g. frame 550, width 300, typed X 300
@@ -2160,7 +2160,7 @@ namespace daltavik.client
         private void txtAreaY_ValueChanged(object sender, EventArgs e)
         {
             if (isSetting) return;
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgH = ParamLists.swfInfo.FrameYmax;
             isSetting = true;
             if (Convert.ToInt32(txtAreaY.Value) + Convert.ToInt32(txtAreaHeight.Value) > imgH)
                 txtAreaY.Value = imgH - Convert.ToInt32(txtAreaHeight.Value);
@@ -2176,7 +2176,7 @@ namespace daltavik.client
         private void txtAreaWidth_ValueChanged(object sender, EventArgs e)
         {
             if (isSetting) return;
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
             isSetting = true;
             if (Convert.ToInt32(txtAreaX.Value) + Convert.ToInt32(txtAreaWidth.Value) > imgW)
                 txtAreaWidth.Value = imgW - Convert.ToInt32(txtAreaX.Value);
@@ -2194,7 +2194,7 @@ namespace daltavik.client
         private void txtAreaHeight_ValueChanged(object sender, EventArgs e)
         {
             if (isSetting) return;
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgH = ParamLists.swfInfo.FrameYmax;
             isSetting = true;
             if (Convert.ToInt32(txtAreaY.Value) + Convert.ToInt32(txtAreaHeight.Value) > imgH)
                 txtAreaHeight.Value = imgH - Convert.ToInt32(txtAreaY.Value);
@@ -2211,7 +2211,7 @@ namespace daltavik.client
         private void txtWaterMarkX_ValueChanged(object sender, EventArgs e)
         {
             if (isSetting) return;
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
             isSetting = true;
             // Keeps the watermark inside the crop box, in frame units. The left-edge clamp runs
             // last, so if the watermark is wider than the crop box, its left edge wins.
@@ -2229,7 +2229,7 @@ namespace daltavik.client
         private void txtWaterMarkY_ValueChanged(object sender, EventArgs e)
         {
             if (isSetting) return;
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgH = ParamLists.swfInfo.FrameYmax;
             isSetting = true;
             // Same two clamps vertically, with the top-edge clamp winning.
             if (Convert.ToInt32(txtWaterMarkY.Value) + Convert.ToInt32(txtWaterMarkHeight.Value) > (Convert.ToInt32(txtAreaHeight.Value) + Convert.ToInt32(txtAreaY.Value)))
@@ -2246,7 +2246,7 @@ namespace daltavik.client
         private void txtWaterMarkWidth_ValueChanged(object sender, EventArgs e)
         {
             if (isSetting) return;
-            int imgW = Convert.ToInt32(ParamLists.swfInfo.FrameXmax);
+            int imgW = ParamLists.swfInfo.FrameXmax;
             isSetting = true;
             if (Convert.ToInt32(txtWaterMarkX.Value) + Convert.ToInt32(txtWaterMarkWidth.Value) > (Convert.ToInt32(txtAreaWidth.Value) + Convert.ToInt32(txtAreaX.Value)))
                 txtWaterMarkWidth.Value = Convert.ToInt32(txtAreaWidth.Value) + Convert.ToInt32(txtAreaX.Value) - Convert.ToInt32(txtWaterMarkX.Value);
@@ -2263,7 +2263,7 @@ namespace daltavik.client
         {
             if (isSetting) return;
             isSetting = true;
-            int imgH = Convert.ToInt32(ParamLists.swfInfo.FrameYmax);
+            int imgH = ParamLists.swfInfo.FrameYmax;
             if (Convert.ToInt32(txtWaterMarkY.Value) + Convert.ToInt32(txtWaterMarkHeight.Value) > (Convert.ToInt32(txtAreaHeight.Value) + Convert.ToInt32(txtAreaY.Value)))
                 txtWaterMarkHeight.Value = Convert.ToInt32(txtAreaHeight.Value) + Convert.ToInt32(txtAreaY.Value) - Convert.ToInt32(txtWaterMarkY.Value);
             if (Convert.ToInt32(txtWaterMarkHeight.Value) < 2)
