@@ -87,11 +87,11 @@ namespace daltavik.client
 		/// </summary>
 		private void Step_Button_Click(object sender, EventArgs e)
 		{
-			newImageButton newImageButton = sender as newImageButton;
-			if (newImageButton.Tag.ToString() != this.CurrStep.ToString())
+			newImageButton stepButton = sender as newImageButton;
+			if (stepButton.Tag.ToString() != this.CurrStep.ToString())
 			{
 				this.timerStep.Stop();
-				this.CurrStep = int.Parse(newImageButton.Tag.ToString());
+				this.CurrStep = int.Parse(stepButton.Tag.ToString());
 				this.SetControlVisible(this.CurrStep);
 				return;
 			}
@@ -148,8 +148,7 @@ namespace daltavik.client
 			if (this.CanMove && e.Button == MouseButtons.Left)
 			{
 				NativeMethods.ReleaseCapture();
-				Control topLevelControl = base.TopLevelControl;
-				NativeMethods.SendMessage(topLevelControl.Handle, WindowsMessage.WM_SYSCOMMAND, 61458, 0);
+				NativeMethods.SendMessage(base.TopLevelControl.Handle, WindowsMessage.WM_SYSCOMMAND, 61458, 0);
 			}
 		}
 
