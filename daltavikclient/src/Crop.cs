@@ -1829,7 +1829,7 @@ namespace daltavik.client
         /// <summary>
         /// 根据透明度绘制小水印
         /// </summary>
-        private void DrawAlpha(Graphics g, Image barImage, Rectangle rect, float transp)
+        private void DrawAlpha(Graphics g, Image waterMarkImage, Rectangle rect, float transp)
         {
             //先设置好色彩映射
             ImageAttributes ia = new ImageAttributes();
@@ -1841,19 +1841,19 @@ namespace daltavik.client
             ia.SetRemapTable(cmArray, ColorAdjustType.Bitmap);  //利用映射数组用于指定重新映射的颜色
 
             //再设置颜色矩阵          
-            float[][] ay = new float[5][];                //第一个指标是控件指标，第二个指标是颜色范围指标
-            ay[0] = new float[] { 1, 0, 0, 0, 0 };      //指定第一范围的颜色显示位置与颜色显示值
-            ay[1] = new float[] { 0, 1, 0, 0, 0 };
-            ay[2] = new float[] { 0, 0, 1, 0, 0 };
+            float[][] matrixItems = new float[5][];             //第一个指标是控件指标，第二个指标是颜色范围指标
+            matrixItems[0] = new float[] { 1, 0, 0, 0, 0 };      //指定第一范围的颜色显示位置与颜色显示值
+            matrixItems[1] = new float[] { 0, 1, 0, 0, 0 };
+            matrixItems[2] = new float[] { 0, 0, 1, 0, 0 };
             // Only the alpha row is scaled. A pixel of alpha 200 drawn with transp 0.5 ends at
             // 100, and the colour channels pass through unchanged.
-            ay[3] = new float[] { 0, 0, 0, transp, 0 };
-            ay[4] = new float[] { 0, 0, 0, 0, 1 };
-            ColorMatrix cty = new ColorMatrix(ay);        //颜色矩阵类
+            matrixItems[3] = new float[] { 0, 0, 0, transp, 0 };
+            matrixItems[4] = new float[] { 0, 0, 0, 0, 1 };
+            ColorMatrix colorMatrix = new ColorMatrix(matrixItems); //颜色矩阵类
             //将颜色映射更新时所使用的颜色矩阵
-            ia.SetColorMatrix(cty, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+            ia.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
             //利用图像属性重新画图，其实就是重新定位和设置颜色的改变
-            g.DrawImage(barImage, rect, 0, 0, barImage.Width, barImage.Height, GraphicsUnit.Pixel, ia);
+            g.DrawImage(waterMarkImage, rect, 0, 0, waterMarkImage.Width, waterMarkImage.Height, GraphicsUnit.Pixel, ia);
             ia.Dispose();
         }
 
