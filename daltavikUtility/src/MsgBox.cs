@@ -23,10 +23,5 @@ namespace daltavik.Utility
         {
             return MessageBox.Show(text, caption, MessageBoxButtons.OK);
         }
-
-        public static DialogResult Show(string caption, string text, int type)
-        {
-            return Show(caption, text, (FormType)type);
-        }
     }
 }

@@ -6,6 +6,7 @@ using daltavik.Utility;
 using System.Drawing;
 using System.Drawing.Imaging;
 using daltavik.Controls;
+using DRM.MessagePro;
 
 namespace daltavik.client
 {
@@ -1650,7 +1651,7 @@ namespace daltavik.client
                 }
                 if (GetMessageStr != "")
                 {
-                    MsgBox.Show("Information", GetMessageStr, 1);
+                    MsgBox.Show("Information", GetMessageStr, FormType.OK);
                     return;
                 }
                 // The setter stores the path in ParamLists and loads _waterMarkImage, which is
